@@ -22,7 +22,7 @@ namespace Win_10_Tweaker
                     ProcessStartInfo processInfo = new ProcessStartInfo()
                     {
                         FileName = "cmd.exe",
-                        Arguments = String.Format("/c {0}\"", command),
+                        Arguments = String.Format("/c \"{0}\"", command),
                         WindowStyle = ProcessWindowStyle.Hidden
                     };
 
