@@ -34,16 +34,16 @@ namespace Win_10_Tweaker
                 }
             }
 
-            RegistryKey registry = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\DataCollection");
-            registry.SetValue("AllowTelemetry", 0);
-            registry.Close();
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\DataCollection");
+            key.SetValue("AllowTelemetry", 0);
+            key.Close();
         }
 
         public static void reverse()
         {
-            RegistryKey registry = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\DataCollection");
-            registry.SetValue("AllowTelemetry", 1);
-            registry.Close();
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\DataCollection");
+            key.SetValue("AllowTelemetry", 1);
+            key.Close();
         }
     }
 }
